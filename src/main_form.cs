@@ -134,9 +134,9 @@ namespace client
 
 		protected override void OnClosing( CancelEventArgs e )
 		{
-			// Closing is cancelled while IsApplicationClosing is true; otherwise the close goes
-			// through.
-			e.Cancel = CentralLogic.Instance.IsApplicationClosing;
+			// Closing goes through only once IsApplicationClosing is true; otherwise the close is
+			// cancelled.
+			e.Cancel = !CentralLogic.Instance.IsApplicationClosing;
 			base.OnClosing( e );
 		}
 

@@ -34,17 +34,17 @@ namespace tests
 		}
 
 		[Fact]
-		public void closing_is_cancelled_while_the_application_is_closing()
+		public void closing_goes_through_only_while_the_application_is_closing()
 		{
 			bool cancelled = false;
 			form.Closing += ( sender, e ) => { cancelled = e.Cancel; e.Cancel = true; };
 			form.Show();
 			CentralLogic.Instance.IsApplicationClosing = true;
 			form.Close();
-			Assert.True( cancelled );
+			Assert.False( cancelled );
 			CentralLogic.Instance.IsApplicationClosing = false;
 			form.Close();
-			Assert.False( cancelled );
+			Assert.True( cancelled );
 		}
 	}
 }
