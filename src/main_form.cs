@@ -83,8 +83,7 @@ namespace client
 			MarksCenter.instance( this );
 
 			Version version = System.Reflection.Assembly.GetCallingAssembly().GetName().Version;
-			string app_version;
-			app_version = version.Major + "." + version.Minor;
+			string app_version = version.Major + "." + version.Minor;
 			if ( version.Build > 0 || version.Revision > 0 )
 			{
 				app_version += "." + version.Build + "." + version.Revision;
