@@ -49,7 +49,7 @@ namespace client
 		public new virtual event EventHandler Shown;
 		public virtual event EventHandler Hidden;
 
-		public virtual System.Windows.Forms.Control Control
+		public virtual Control Control
 		{
 			get { return this; }
 		}
